@@ -1,0 +1,73 @@
+using UnityEngine;
+/// <summary>
+/// Bonus tile with index 2, the four-letter-word bonus.
+/// </summary>
+public class FourLengthBonus : BonusTile {
+
+    private static string BONUS_TEXT = StringConstants.FOUR_BONUS_TEXT;
+    /// <summary>
+    /// Hides the base class static, so UpdateSprite here only changes this tile's sprite.
+    /// </summary>
+    private static SpriteRenderer _spriteRenderer;
+
+    public FourLengthBonus()
+    {
+    }
+
+    // Use this for initialization
+    void Start()
+    {
+        _spriteRenderer = GetComponent<SpriteRenderer>();
+        // Bonus indices must match those BonusController uses; this tile is 2.
+        string cost = BonusController.GetBonusCost(2);
+        if (cost != string.Empty)
+        {
+            Debug.Log(cost);
+        }
+        InitiateRender(2);
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+
+    }
+
+    void OnMouseUp()
+    {
+        BonusController.UpdateSelectedBonus(2);
+
+        BonusText.UpdateBonusText(BonusController.GetBonusText());
+
+        // Only locked bonuses show a cost; an empty cost string leaves the previous cost text as
+        // it was.
+        if (BonusController.IsBonusLocked())
+        {
+            string cost = BonusController.GetBonusCost(2);
+            if (cost != string.Empty)
+            {
+                Debug.Log(cost);
+                BonusCostText.UpdateBonusCostText(string.Format("Cost: {0}", cost));
+            }
+        } else
+        {
+            BonusCostText.UpdateBonusCostText(string.Empty);
+        }
+
+        // Refreshes the select button so it shows unlock or select for the newly chosen tile.
+        SelectBonusButton.UpdateButtonState();
+    }
+
+    public static void UpdateSprite(bool isSelected)
+    {
+        if (isSelected)
+        {
+            _spriteRenderer.sprite = Resources.Load<Sprite>("invbonusestile");
+        }
+        else
+        {
+            _spriteRenderer.sprite = Resources.Load<Sprite>("bonusestile");
+        }
+    }
+}
