@@ -45,6 +45,13 @@ public class StringConstants : MonoBehaviour {
     /// </summary>
     public static string BONUS_PREF_KEY = "BonusN";
 
+    /// <summary>
+    /// The timed best is the key GameInstance saves it under; the tiled mode keeps its own keys.
+    /// </summary>
+    public static string BEST_TIMED_SCORE_KEY = "besttimemodescore";
+    public static string BEST_TILED_SCORE_KEY = "besttiledmodescore";
+    public static string CURRENT_TILED_SCORE_KEY = "currenttiledmodescore";
+
      // Use this for initialization
      void Start()
     {
