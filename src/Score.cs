@@ -79,10 +79,12 @@ public class Score : MonoBehaviour {
 
     public void UpdateComboBonusText(string chainBonus)
     {
+        ComboBonusText.showComboBonusText(chainBonus);
     }
 
     public void UpdateLengthBonusText(string lengthBonus)
     {
+        LengthBonusText.showLengthBonusText(lengthBonus);
     }
 
     public int GetScore()
@@ -92,9 +94,8 @@ public class Score : MonoBehaviour {
 
     public string GetChainText()
     {
-        // Floating arithmetic can print long decimals, e.g. 3 * 0.1 + 1 gives "x1.3" only if the
-        // double formats that way.
-        return "x" + (wordChain * 0.1 + 1);
+        // One decimal, as ComboText's starting "x1.0": a chain of 7 shows "x1.7".
+        return "x" + (wordChain * 0.1 + 1).ToString("0.0", System.Globalization.CultureInfo.InvariantCulture);
     }
 
     /// <summary>
