@@ -82,11 +82,6 @@ namespace UnityEngine
             return id;
         }
 
-        public override string ToString()
-        {
-            return name;
-        }
-
         internal object CopyFields()
         {
             var copy = (Object)MemberwiseClone();
