@@ -60,8 +60,11 @@ public class RandomTileGenerator : MonoBehaviour {
 		numberOfTiles++;
 
         // Vowels drawn while looking for a consonant are thrown away, not returned, so they leave
-        // the bag for this round.
+        // the bag for this round; if the bag runs out, the search goes on in a new one.
         while(vowels.Contains(letter)){
+            if(numberOfTiles >= totalNumberOfTiles || tileList== null || tileList.Count == 0){
+                RefillBagOfTiles();
+            }
             index = UnityEngine.Random.Range(0, totalNumberOfTiles - numberOfTiles);
             letter = tileList[index];
             tileList.RemoveAt(index);
@@ -81,8 +84,12 @@ public class RandomTileGenerator : MonoBehaviour {
         tileList.RemoveAt(index);
         numberOfTiles++;
 
-        // Consonants drawn while looking for a vowel are discarded, which empties the bag faster.
+        // Consonants drawn while looking for a vowel are discarded, which empties the bag faster;
+        // if the bag runs out, the search goes on in a new one.
         while(!vowels.Contains(letter)){
+            if(numberOfTiles >= totalNumberOfTiles || tileList== null || tileList.Count == 0){
+                RefillBagOfTiles();
+            }
             index = UnityEngine.Random.Range(0, totalNumberOfTiles - numberOfTiles);
             letter = tileList[index];
             tileList.RemoveAt(index);

@@ -181,6 +181,18 @@ public class RuleTests
     }
 
     [Fact]
+    public void SearchForAVowelOrAConsonantGoesOnInANewBag()
+    {
+        Player.Load(Scenes.TimedGame);
+        Play.SetStatic(typeof(RandomTileGenerator), "tileList", new List<string> { "T", "R" });
+        Play.SetStatic(typeof(RandomTileGenerator), "numberOfTiles", 178);
+        Assert.Contains(WordRow.getTileLetter(RandomTileGenerator.GetVowelTile()), Vowels);
+        Play.SetStatic(typeof(RandomTileGenerator), "tileList", new List<string> { "A", "E" });
+        Play.SetStatic(typeof(RandomTileGenerator), "numberOfTiles", 178);
+        Assert.DoesNotContain(WordRow.getTileLetter(RandomTileGenerator.GetConsonantTile()), Vowels);
+    }
+
+    [Fact]
     public void TiledRefillStopsWhenTheSupplyIsSpentThenMarksTheFinalWord()
     {
         StartGame(Scenes.TiledGame);
