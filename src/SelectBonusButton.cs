@@ -105,6 +105,12 @@ public class SelectBonusButton : MonoBehaviour {
     {
         isMouseDown = false;
 
+        // Releasing outside the button cancels the unlock and the select.
+        if (!isInsideButton)
+        {
+            return;
+        }
+
         // Unlocking and selecting happen in one release: a successful unlock goes straight on to
         // select the bonus.
         if (BonusController.IsBonusLocked())

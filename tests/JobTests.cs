@@ -201,6 +201,9 @@ public class JobTests
         Assert.Equal("+5 for four letter words", Play.Text("BonusText"));
         Assert.Equal("Cost: 500", Play.Text("BonusCostText"));
         Assert.Equal("unlocked", Play.Renderer("SelectBonusButton").sprite.name);
+        Player.Cancel("SelectBonusButton");
+        Assert.Equal("Points: 600", Play.Text("TotalPointsText"));
+        Assert.Equal("locked", Play.Renderer("FourLengthBonus").sprite.name);
         Player.Click("SelectBonusButton");
         Assert.Equal("Points: 100", Play.Text("TotalPointsText"));
         Assert.Equal("", Play.Text("BonusCostText"));
