@@ -124,6 +124,10 @@ public class RandomTileGenerator : MonoBehaviour {
 		tileList = new List<string>();
 		numberOfTiles = 0;
 		populateTileList();
+        if (tileValues == null)
+        {
+            setTileValues();
+        }
 	}
 
 	private static void setTileValues(){

@@ -30,6 +30,10 @@ public class RuleTests
     public void ScoreSumsTileValuesWithRepeatsAndBonusPoints()
     {
         StartGame(Scenes.TimedGame);
+        // A generator in the scene fills the bag in its Start, before any refill builds the values.
+        Play.SetStatic(typeof(RandomTileGenerator), "tileValues", null);
+        new GameObject("RandomTileGenerator").AddComponent<RandomTileGenerator>();
+        Player.Wait(Player.FrameTime);
         var score = InScene<Score>();
         score.UpdateScore("ZZ", 0);
         score.UpdateScore("QUIZ", 3);
