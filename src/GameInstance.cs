@@ -36,7 +36,10 @@ public class GameInstance : MonoBehaviour
         if (!showHelpScreen)
         {
             HelpScreen.SetActive(false);
-            backButton.SetActive(true);
+            if (backButton != null)
+            {
+                backButton.SetActive(true);
+            }
             // The timer starts here only when help is skipped; otherwise the first click in Update
             // starts it.
             GameTime.updateTime = true;

@@ -45,7 +45,9 @@ public class TiledGameInstance : MonoBehaviour {
         finalWordText.SetActive(false);
         if(!showHelpScreen){
             HelpScreen.SetActive(false);
-            backButton.SetActive(true);
+            if(backButton != null){
+                backButton.SetActive(true);
+            }
         }
     }
 

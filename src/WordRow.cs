@@ -217,7 +217,7 @@ public class WordRow : MonoBehaviour {
     {
         for (int i = 0; i < SET_TILES; i++)
         {
-            if (letterTilesInRow[i].name.Equals(tile.name))
+            if (letterTilesInRow[i] != null && letterTilesInRow[i].name.Equals(tile.name))
             {
                 return true;
             }
