@@ -67,25 +67,25 @@ public class GameInstance : MonoBehaviour
                 Debug.Log("Bonus calc:    " + word.Length );
                 if(word.Length == 4)
                 {
-                    return 5; 
+                    return StringConstants.FOUR_BONUS; 
                 }
                 break;
             case 3:
                 if (word.Length == 5)
                 {
-                    return 10;
+                    return StringConstants.FIVE_BONUS;
                 }
                     break;
             case 4:
                 if(word.Length == 6)
                 {
-                    return 30;
+                    return StringConstants.SIX_BONUS;
                 }
                 break;
             case 5:
                 if(word.Length == 7)
                 {
-                    return 50;
+                    return StringConstants.SEVEN_BONUS;
                 }
                 break;
             case 6:
