@@ -191,7 +191,7 @@ public class BonusController : MonoBehaviour
         // Deducts points before marking the unlock. Both writes are buffered PlayerPrefs values
         // until they are saved.
         PlayerPrefs.SetInt(StringConstants.TOTAL_POINTS_KEY, totalPoints - bonusCosts[selectedBonus]);
-        PlayerPrefs.SetInt(StringConstants.BONUS_PREF_KEY + (selectedBonus).ToString(), 1);
+        PlayerPrefs.SetInt(StringConstants.BONUS_PREF_KEY + selectedBonus.ToString(), 1);
         
 
         return true; 

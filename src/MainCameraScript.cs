@@ -61,7 +61,6 @@ public class MainCameraScript : MonoBehaviour {
         if(success){
             // The bests are read again from PlayerPrefs at post time, so they reflect whatever the
             // last game saved.
-            int bestTiledScore = PlayerPrefs.GetInt(StringConstants.BEST_TILED_SCORE_KEY, 0);
             AddScoreToLeaderboard(tiledLeaderboardId, PlayerPrefs.GetInt(StringConstants.BEST_TILED_SCORE_KEY, 0));
             AddScoreToLeaderboard(timedLeaderboardId, PlayerPrefs.GetInt(StringConstants.BEST_TIMED_SCORE_KEY, 0));
         }

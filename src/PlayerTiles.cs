@@ -93,8 +93,6 @@ public class PlayerTiles : MonoBehaviour {
 
      //Methods for tiled mode
      public void replenishTilesForTiledMode(){
-        // num is computed but not used; the loop bound below checks tilesLeft directly.
-        int num = NUMBER_OF_TILES < GameTiles.tilesLeft ? NUMBER_OF_TILES : GameTiles.tilesLeft;
         // With the supply spent, no tiles are drawn and the game moves into final-word mode.
         if(GameTiles.tilesLeft <= 0){
             GameTiles.finalWord = true;

@@ -29,7 +29,6 @@ public class WordRow : MonoBehaviour {
     // Use this for initialization
     void Start()
     {
-        int temp = 1;
         letterTilesInRow = new GameObject[ROW_LENGTH];
         vectorPositions = new Vector3[ROW_LENGTH];
         positionEmpty = new bool[ROW_LENGTH];
@@ -40,7 +39,6 @@ public class WordRow : MonoBehaviour {
             // Slots are spaced 1.5 units apart starting at x = 1.9, so slot 9 sits at 15.4.
             vectorPositions[i] = new Vector3((i * 1.5f) + 1.9f, 3.25f, 1.0f);
             positionEmpty[i] = true;
-            temp++;
         }
     }
 
@@ -117,7 +115,6 @@ public class WordRow : MonoBehaviour {
                     {
                         selectedSetTiles[i] = true;
                         changeTileColor("white", letterTilesInRow[i]);
-                        var renderer = letterTilesInRow[i].GetComponent<SpriteRenderer>();
                         letterTilesInRow[i].GetComponent<SpriteRenderer>().material.color = new UnityEngine.Color(1, 1, 1);
                     }
                 }
@@ -238,12 +235,11 @@ public class WordRow : MonoBehaviour {
 
     public GameObject[] returnTiles()
     {
-        var initialIndex = 0;
         var j = 0;
         var lastEmptyIndex = getNextEmptyPositionIndex();
         // The array is sized by the filled prefix, which covers the tiles added this turn, since
         // they always sit at the end of that prefix.
-        GameObject[] reversedTiles = new GameObject[lastEmptyIndex - initialIndex];
+        GameObject[] reversedTiles = new GameObject[lastEmptyIndex];
 
         if (numberOfAddedTiles == 0)
         {
@@ -353,7 +349,6 @@ public class WordRow : MonoBehaviour {
 
     public string getStringFromFirstThreeTiles()
     {
-        var lastEmptyIndex = getNextEmptyPositionIndex();
         string curWord = string.Empty;
         // Before any word has been kept, all tiles in the first three slots count; after that,
         // only the selected kept tiles are used.
