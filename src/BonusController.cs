@@ -145,7 +145,7 @@ public class BonusController : MonoBehaviour
         return PlayerPrefs.GetInt(StringConstants.BONUS_KEY);
     }
 
-    public static void UpdateBonusText()
+    public static void LoadSavedBonus()
     {
         // PlayerPrefs.GetInt returns 0 when the key is absent, so a first run selects no bonus.
         selectedBonus = PlayerPrefs.GetInt(StringConstants.BONUS_KEY);

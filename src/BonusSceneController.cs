@@ -14,7 +14,7 @@ public class BonusSceneController : MonoBehaviour
     void Start()
     {
         // Loads the saved bonus id into the shared selection when the scene opens.
-        BonusController.UpdateBonusText();
+        BonusController.LoadSavedBonus();
         
     }
 
