@@ -20,9 +20,9 @@ public class ComboBonusText : MonoBehaviour {
     /// <summary>
     /// The caller passes just the number; the label and plus sign are added here.
     /// </summary>
-    public static void showComboBonusText(string score)
+    public static void showComboBonusText(string chainBonus)
     {
-        comboBonus.text = "Chain: +" + score;
+        comboBonus.text = "Chain: +" + chainBonus;
     }
 
     // Update is called once per frame

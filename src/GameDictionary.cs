@@ -23,10 +23,10 @@ public class GameDictionary : MonoBehaviour
 
     public static bool isValidWord(string word)
     {
-        bool a;
-        dictionary.TryGetValue(word, out a);
-        Debug.Log(a);
-        return a;
+        bool isValid;
+        dictionary.TryGetValue(word, out isValid);
+        Debug.Log(isValid);
+        return isValid;
     }
 
     // Update is called once per frame

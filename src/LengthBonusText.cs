@@ -6,20 +6,20 @@ using UnityEngine.UI;
 public class LengthBonusText : MonoBehaviour
 {
 
-    private static Text scoreText;
+    private static Text lengthBonusText;
     private static string startingText;
 
     // Use this for initialization
     void Start()
     {
         startingText = "Length: ";
-        scoreText = gameObject.GetComponent<Text>();
-        scoreText.text = startingText;
+        lengthBonusText = gameObject.GetComponent<Text>();
+        lengthBonusText.text = startingText;
     }
 
     public static void showLengthBonusText(string bonus)
     {
-        scoreText.text = "Length: +" + bonus;
+        lengthBonusText.text = "Length: +" + bonus;
     }
 
     // Update is called once per frame

@@ -120,13 +120,13 @@ public class TiledGameInstance : MonoBehaviour {
 
 	public void validateAndScoreWord(){
         if(wordRow.isScoringButtonEnabled()){
-            string s = wordRow.getSubmittedWord();
-            if(GameDictionary.isValidWord(s)){
+            string word = wordRow.getSubmittedWord();
+            if(GameDictionary.isValidWord(word)){
 
                 // The bonus returned here is passed to UpdateScore as an extra value alongside the
                 // word.
-                int totalValue = ApplyBonusEffect(s);
-                gameScore.UpdateScore(s, totalValue);
+                int bonus = ApplyBonusEffect(word);
+                gameScore.UpdateScore(word, bonus);
                 gameScore.IncrementWordChain();
                 ComboText.updateWordChainText(gameScore.GetChainText());
                 TopRow.ChangeToValidWordColor();

@@ -239,21 +239,21 @@ public class WordRow : MonoBehaviour {
         var lastEmptyIndex = getNextEmptyPositionIndex();
         // The array is sized by the filled prefix, which covers the tiles added this turn, since
         // they always sit at the end of that prefix.
-        GameObject[] reversedTiles = new GameObject[lastEmptyIndex];
+        GameObject[] returnedTiles = new GameObject[lastEmptyIndex];
 
         if (numberOfAddedTiles == 0)
         {
-            return reversedTiles;
+            return returnedTiles;
         }
         while (numberOfAddedTiles > 0)
         {
             // Reads from the oldest added tile forward, so the array keeps row order.
-            reversedTiles[j] = letterTilesInRow[lastEmptyIndex - numberOfAddedTiles];
+            returnedTiles[j] = letterTilesInRow[lastEmptyIndex - numberOfAddedTiles];
             j++;
             resetTile(lastEmptyIndex - numberOfAddedTiles);
             numberOfAddedTiles--;
         }
-        return reversedTiles;
+        return returnedTiles;
     }
 
 
