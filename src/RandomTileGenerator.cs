@@ -7,7 +7,7 @@ public class RandomTileGenerator : MonoBehaviour {
 	private int tileRatio;
 	private static List<string> tileList;
 	/// <summary>
-	/// Placeholder count; populateTileList overwrites it with the real bag size, 181 with the
+	/// Placeholder count; populateTileList overwrites it with the real bag size, 180 with the
 	/// counts below.
 	/// </summary>
 	private static int totalNumberOfTiles = 181;
@@ -113,8 +113,7 @@ public class RandomTileGenerator : MonoBehaviour {
         GameObject tileObj = Instantiate(Resources.Load(letter, typeof(GameObject))) as GameObject;
         Vector3 scale = new Vector3(.29f, .29f, 1.0f);
         tileObj.transform.localScale = scale;
-        // Unlike GetInitializedTileObject, the counter is incremented before naming, so these
-        // names start one higher.
+        // As in the other draws, the counter is incremented before naming.
         numberOfTiles++;
         tileObj.name = "PlayerTile" + numberOfTiles + letter;
         return tileObj;
