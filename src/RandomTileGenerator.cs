@@ -120,13 +120,7 @@ public class RandomTileGenerator : MonoBehaviour {
     }
 
     void Start () {
-		tileList = new List<string>();
-		numberOfTiles = 0;
-		populateTileList();
-        if (tileValues == null)
-        {
-            setTileValues();
-        }
+        RefillBagOfTiles();
 	}
 
 	private static void setTileValues(){
